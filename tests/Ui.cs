@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MySqlConnector;
-using SFCManager;
 using TestProgram;
 using Xunit;
 

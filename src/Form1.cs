@@ -396,11 +396,12 @@ namespace SFCManager
 
             string lpStr = Marshal.PtrToStringAuto(ptr);
             string[] lpStrList = lpStr.Split(',');
+            string value = lpStrList.Length > 1 ? lpStrList[1] : "";
             string index = iListCount.ToString();
 
             // A GET_MODELNO_LINE query runs only in auto mode, and every other query runs only
-            // outside it; a skipped query reports pass with no row. Both the key and the value
-            // field must be present, or indexing lpStrList[1] throws.
+            // outside it; a skipped query reports pass with no row. A payload with no value field
+            // queries an empty value.
             if ((1 == SFC.bAutoGetModelNoLineNo && lpStrList[0] == "GET_MODELNO_LINE") ||
                 (0 == SFC.bAutoGetModelNoLineNo && lpStrList[0] != "GET_MODELNO_LINE"))
             {
@@ -426,11 +427,11 @@ namespace SFCManager
                     m_List.Items[index].SubItems.Add("*" + lpStrList[0]);
                     m_List.Items[index].ForeColor = SFC.bEnable > 0 ? Color.White : Color.Yellow;
 
-                    ret = SFC.GetSpecialValue(lpStrList[0], lpStrList[1]);
+                    ret = SFC.GetSpecialValue(lpStrList[0], value);
 
                     m_List.Items[index].SubItems.Add(SFC.sRet);
 
-                    m_List.Items[index].SubItems.Add(lpStrList[1]);
+                    m_List.Items[index].SubItems.Add(value);
 
                     if (ret)
                     {

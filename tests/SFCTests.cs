@@ -63,6 +63,9 @@ namespace SFCManager.Tests
 
             Assert.Equal(Tuple.Create(1, "00:11:22:33:44:55"), Ui.Send(form, Form1.SFCM_Consts.SFCM_GET_SPECIAL_VALUE, "MAC," + barcode));
             Assert.Equal(new[] { "*MAC", "00:11:22:33:44:55", barcode, "PASS" }, LastRow(form).Skip(10));
+
+            Assert.Equal(Tuple.Create(0, "No MAC for "), Ui.Send(form, Form1.SFCM_Consts.SFCM_GET_SPECIAL_VALUE, "MAC"));
+            Assert.Equal(new[] { "*MAC", "No MAC for ", "", "FAIL" }, LastRow(form).Skip(10));
         }
 
         [Fact]

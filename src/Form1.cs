@@ -629,7 +629,8 @@ namespace SFCManager
 
             foreach (DataGridViewRow row in dataGridView1.Rows)
             {
-                if (row.Cells["Test Item"].Value != null)
+                // A row is saved only when both its name and its width are filled in.
+                if (row.Cells["Test Item"].Value != null && row.Cells["Columns width"].Value != null)
                 {
                     // BARCODE_PART is accepted only in the first row; anywhere else the save is
                     // cancelled and the section is left unchanged.

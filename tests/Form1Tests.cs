@@ -86,6 +86,7 @@ namespace SFCManager.Tests
             Form1 form = Ui.NewForm();
 
             Ui.Click(form, "AddSubBarcode");
+            Ui.Run(() => Ui.Find<DataGridView>(form, "dataGridView1").Rows.Add("SERIAL", null));
             Ui.Click(form, "button3");
 
             Assert.Equal(new[] { "BARCODE_PART", "108", "BARCODE", "108", "RESULT", "41", "ERROR_CODE", "76", "TEST_TIME", "101" },

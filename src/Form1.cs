@@ -96,36 +96,42 @@ namespace SFCManager
                             byte[] array = reader.ReadBytes(length);
                             // The payload is copied to unmanaged memory so the handlers can read
                             // it with Marshal.PtrToStringAuto; the buffer is freed after the
-                            // switch, so handlers must not keep the pointer.
+                            // switch, even when a handler throws, so handlers must not keep the
+                            // pointer.
                             IntPtr ptr = Marshal.AllocHGlobal(array.Length);
                             Marshal.Copy(array, 0, ptr, array.Length);
 
-                            switch (iCmd)
+                            try
                             {
-                                case SFCM_Consts.SFCM_INPUT_BARCODE:
-                                    ret = List_InputBarcode(ptr);
-                                    break;
-                                case SFCM_Consts.SFCM_CHECK_STATION_PASS:
-                                    ret = List_CheckStationPass(ptr);
-                                    break;
-                                case SFCM_Consts.SFCM_INSERT_TABLE:
-                                    ret = List_InsertTable(ptr); 
-                                    break;
-                                case SFCM_Consts.SFCM_SELECT_ERROR_CODE:
-                                    ret = SelectErrorCodeDlg(ptr, stream);
-                                    break;
-                                case SFCM_Consts.SFCM_GET_FLAG_CHECK_STATION_PASS:
-                                    ret = Convert.ToInt16(setCheckStationEnable.Checked);
-                                    break;
-                                case SFCM_Consts.SFCM_GET_FLAG_INPUT_STATION:
-                                    ret = Convert.ToInt16(setInputStationEnable.Checked);
-                                    break;
-                                case SFCM_Consts.SFCM_GET_SPECIAL_VALUE:
-                                    ret = List_GetSpecialValue(ptr);
-                                    break;
+                                switch (iCmd)
+                                {
+                                    case SFCM_Consts.SFCM_INPUT_BARCODE:
+                                        ret = List_InputBarcode(ptr);
+                                        break;
+                                    case SFCM_Consts.SFCM_CHECK_STATION_PASS:
+                                        ret = List_CheckStationPass(ptr);
+                                        break;
+                                    case SFCM_Consts.SFCM_INSERT_TABLE:
+                                        ret = List_InsertTable(ptr); 
+                                        break;
+                                    case SFCM_Consts.SFCM_SELECT_ERROR_CODE:
+                                        ret = SelectErrorCodeDlg(ptr, stream);
+                                        break;
+                                    case SFCM_Consts.SFCM_GET_FLAG_CHECK_STATION_PASS:
+                                        ret = Convert.ToInt16(setCheckStationEnable.Checked);
+                                        break;
+                                    case SFCM_Consts.SFCM_GET_FLAG_INPUT_STATION:
+                                        ret = Convert.ToInt16(setInputStationEnable.Checked);
+                                        break;
+                                    case SFCM_Consts.SFCM_GET_SPECIAL_VALUE:
+                                        ret = List_GetSpecialValue(ptr);
+                                        break;
+                                }
                             }
-
-                            Marshal.FreeHGlobal(ptr);
+                            finally
+                            {
+                                Marshal.FreeHGlobal(ptr);
+                            }
                         }
 
                         if(SFC.sRet.Length > 0)

@@ -635,8 +635,9 @@ namespace SFCManager
 
             foreach (DataGridViewRow row in dataGridView1.Rows)
             {
-                // A row is saved only when both its name and its width are filled in.
-                if (row.Cells["Test Item"].Value != null && row.Cells["Columns width"].Value != null)
+                // A row is saved only when it has a name and a width that List_Init can read as
+                // Int16; any other width would make every later List_Init throw.
+                if (row.Cells["Test Item"].Value != null && short.TryParse(Convert.ToString(row.Cells["Columns width"].Value), out _))
                 {
                     // BARCODE_PART is accepted only in the first row; anywhere else the save is
                     // cancelled and the section is left unchanged.

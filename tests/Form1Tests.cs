@@ -87,6 +87,7 @@ namespace SFCManager.Tests
 
             Ui.Click(form, "AddSubBarcode");
             Ui.Run(() => Ui.Find<DataGridView>(form, "dataGridView1").Rows.Add("SERIAL", null));
+            Ui.Run(() => Ui.Find<DataGridView>(form, "dataGridView1").Rows.Add("LOT", "abc"));
             Ui.Click(form, "button3");
 
             Assert.Equal(new[] { "BARCODE_PART", "108", "BARCODE", "108", "RESULT", "41", "ERROR_CODE", "76", "TEST_TIME", "101" },

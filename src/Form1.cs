@@ -631,7 +631,7 @@ namespace SFCManager
         void OnBtnSave_TestResultParam(object sender, EventArgs e)
         {
             bool bPass = true;
-            String gUploadData = "";
+            String strSection = "";
 
             foreach (DataGridViewRow row in dataGridView1.Rows)
             {
@@ -648,20 +648,20 @@ namespace SFCManager
                         break;
                     }
 
-                    if (gUploadData.Length != 0)
+                    if (strSection.Length != 0)
                     {
-                        gUploadData += "\r\n";
+                        strSection += "\r\n";
                     }
 
                     // Rows are saved as "name=width" lines, the key=value layout
                     // WritePrivateProfileSection expects for a whole section.
-                    gUploadData += row.Cells["Test Item"].Value.ToString() + "=" + row.Cells["Columns width"].Value.ToString();
+                    strSection += row.Cells["Test Item"].Value.ToString() + "=" + row.Cells["Columns width"].Value.ToString();
                 }
             }
 
             if(bPass)
             {
-                Param.WritePrivateProfileSection("List_Columns", gUploadData, Param.IniFile);
+                Param.WritePrivateProfileSection("List_Columns", strSection, Param.IniFile);
             }
 
             // The list is rebuilt even when the save was refused, so the columns always match what

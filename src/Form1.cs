@@ -138,7 +138,6 @@ namespace SFCManager
                         {
                             BinaryWriter writer = new BinaryWriter(stream, Encoding.Unicode);
                             char[] array = new char[512 + 36];
-                            Array.Clear(array, 0, 512+36);
                             // Replies start at byte offset 3000 of the view. The area is first
                             // zeroed with 548 UTF-16 chars (1096 bytes), so a shorter reply never
                             // leaves the tail of a longer earlier one behind.

@@ -31,7 +31,7 @@ namespace SFCManager
             List_Init();
 
             Application.AddMessageFilter(this);
-            notifyIcon1.Visible = true; //Display()茎示系统托盘图标
+            notifyIcon1.Visible = true; //Display()显示系统托盘图标
         }
         
         private void OnShown(object sender, EventArgs e)
